@@ -24,10 +24,10 @@ namespace WindowsFormsApplication1
             var reader = XmlReader.Create(sr);
             Nodes.Clear();
             XmlSerializer serializer = new XmlSerializer(typeof(WebTestNode));
-            // Skips the declaration and whitespace so the serializer starts on the root element.
-            reader.MoveToContent();
             try
             {
+                // Skips the declaration and whitespace so the serializer starts on the root element.
+                reader.MoveToContent();
                 var webTestNode = (WebTestNode)serializer.Deserialize(reader);
                 Nodes.Add(webTestNode);
             }

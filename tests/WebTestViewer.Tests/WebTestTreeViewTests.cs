@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using WindowsFormsApplication1;
 using Xunit;
 
@@ -47,7 +48,7 @@ namespace WebTestViewer.Tests
             Assert.Equal(new[] { "[Accept]=[text/html]" }, Labels(login.Nodes[0]));
             Assert.Equal(new[] { "QueryStringParameter" }, Labels(login.Nodes[1]));
             Assert.Equal(new[] { "Form Post Parameter", "File Upload Parameter" }, Labels(login.Nodes[2]));
-            Assert.Equal(new[] { "Request Plugin" }, Labels(login.Nodes[3]));
+            Assert.Equal(new[] { "Request Plugin", "Request Plugin" }, Labels(login.Nodes[3]));
             Assert.Equal(new[] { "Extraction Rule" }, Labels(login.Nodes[4]));
             Assert.Equal(new[] { "Extraction Rule" }, Labels(login.Nodes[5]));
             Assert.Equal(new[] { "Validation Rule" }, Labels(login.Nodes[6]));
@@ -109,6 +110,16 @@ namespace WebTestViewer.Tests
             Assert.IsType<InvalidOperationException>(failure.OperationException);
             Assert.Equal(NodeOperationEventArgs.EventImportance.Error, failure.Importance);
             Assert.Equal(0, Notification.Depth);
+        }
+
+        [Fact]
+        public void A_file_that_is_not_XML_fails_the_load_and_is_closed()
+        {
+            _tree.LoadWebTest(DataFile("NotXml.webtest"));
+
+            Assert.Empty(_tree.Nodes);
+            Assert.IsType<XmlException>(Assert.Single(_recorder.Failures).OperationException);
+            File.Open(DataFile("NotXml.webtest"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
         [Fact]

@@ -24,6 +24,7 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
             reader.MoveToContent();
             bool isEmpty = reader.IsEmptyElement;
             reader.Read();
+            reader.MoveToContent();
 
             // Each child is taken as one self-contained element whose Name and Value attributes
             // become a property.

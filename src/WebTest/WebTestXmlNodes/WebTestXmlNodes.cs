@@ -127,8 +127,8 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
             reader.Read();
 
             // Assumes the first child is RuleParameters; no element name is checked before
-            // deserializing.
-            var ruleParameters = (RuleParametersNode)_ruleParametersNodeSerializer.Deserialize(reader);
+            // deserializing. A self-closing plugin has no child to read.
+            var ruleParameters = isEmpty ? null : (RuleParametersNode)_ruleParametersNodeSerializer.Deserialize(reader);
             // A null result adds no properties, yet it is still stored as the plugin's rule
             // parameters.
             if (ruleParameters != null)
