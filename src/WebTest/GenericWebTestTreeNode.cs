@@ -288,7 +288,7 @@ namespace WindowsFormsApplication1.WebTest
 
         /// <summary>
         /// Builds one descriptor per dictionary key, so grid entries follow the dictionary's
-        /// enumeration order. The running index i is passed along with each key.
+        /// enumeration order. Each key's value is handed on as a one-entry collection.
         /// </summary>
         public PropertyDescriptorCollection GetProperties()
         {
@@ -298,7 +298,8 @@ namespace WindowsFormsApplication1.WebTest
 
             foreach (string attributeName in NodeProperties.Keys)
             {
-                DictionaryPropertyDescriptor dictionaryPropertyDescriptor = new DictionaryPropertyDescriptor(NodeProperties, i, attributeName);
+                var property = new WebTestXmlNodes.NodeDescriptionProperties(null) { Name = attributeName, Value = NodeProperties[attributeName] };
+                DictionaryPropertyDescriptor dictionaryPropertyDescriptor = new DictionaryPropertyDescriptor(new NodeDescriptionPropertiesCollection { { attributeName, property } }, attributeName);
 
                 pdc.Add(dictionaryPropertyDescriptor);
 
