@@ -106,7 +106,7 @@ namespace WindowsFormsApplication1
             this.loadWebTestToolStripMenuItem.Name = "loadWebTestToolStripMenuItem";
             this.loadWebTestToolStripMenuItem.Size = new System.Drawing.Size(149, 22);
             this.loadWebTestToolStripMenuItem.Text = "Load WebTest";
-            this.loadWebTestToolStripMenuItem.Click += new System.EventHandler(this.button1_Click);
+            this.loadWebTestToolStripMenuItem.Click += new System.EventHandler(this.loadWebTestToolStripMenuItem_Click);
             // 
             // toolStripMenuItem1
             // 

@@ -15,10 +15,10 @@ namespace WindowsFormsApplication1
             Notification.BeginOperationEvent += OnBeginOperation;
             Notification.EndOperationEvent += OnEndOperation;
             Notification.FailOperationEvent += OnFailOperation;
-            Notification.DebugMessageEvent += OnDegubMessage;
+            Notification.DebugMessageEvent += OnDebugMessage;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void loadWebTestToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Cancelling the dialog still reaches the expand step and re-expands whatever tree is
             // already loaded.
@@ -89,7 +89,7 @@ namespace WindowsFormsApplication1
             MessageBox.Show(e.OperationException.ToString());
         }
 
-        private void OnDegubMessage(NodeOperationEventArgs e)
+        private void OnDebugMessage(NodeOperationEventArgs e)
         {
             string message = e.Message;
             message = message.PadLeft(Notification.Depth * 2 + message.Length);

@@ -24,7 +24,7 @@ namespace WebTestViewer.Tests
             Notification.BeginOperationEvent -= Handler("OnBeginOperation");
             Notification.EndOperationEvent -= Handler("OnEndOperation");
             Notification.FailOperationEvent -= Handler("OnFailOperation");
-            Notification.DebugMessageEvent -= Handler("OnDegubMessage");
+            Notification.DebugMessageEvent -= Handler("OnDebugMessage");
             _form.Dispose();
         }
 
