@@ -34,25 +34,25 @@ namespace WindowsFormsApplication1.WebTest.New
             bool isEmptyElement = reader.IsEmptyElement;
             reader.Read();
             reader.MoveToContent();
-            bool flag = false;
+            bool unknownElementFound = false;
             while (!isEmptyElement && !(reader.NodeType == XmlNodeType.EndElement))
             {
                 switch (reader.Name)
                 {
                     case "DataSource":
-                        var node1 = (DataSourceNode)_dataSourceNodeSerializer.Deserialize(reader);
-                        Nodes.Add(node1);
+                        var dataSourceNode = (DataSourceNode)_dataSourceNodeSerializer.Deserialize(reader);
+                        Nodes.Add(dataSourceNode);
                         break;
                     // An unrecognised child ends the loop; later DataSource entries are not
                     // loaded.
                     default:
                         Notification.DebugMessage("Unknown tag: " + reader.Name);
-                        flag = true;
+                        unknownElementFound = true;
                         break;
                 }
                 reader.MoveToContent();
 
-                if (flag)
+                if (unknownElementFound)
                 {
                     break;
                 }

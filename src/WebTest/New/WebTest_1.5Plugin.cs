@@ -50,7 +50,7 @@ namespace WindowsFormsApplication1.WebTest.New
             reader.Read(); // (2)   
 
             reader.MoveToContent();
-            bool streamEndedUnexpectidely = false;
+            bool unknownElementFound = false;
             // Parsing stops at the first unknown child tag rather than skipping it, and the end
             // tag is then read from wherever the reader stands.
             while (!isEmpty && reader.NodeType != XmlNodeType.EndElement)
@@ -76,13 +76,13 @@ namespace WindowsFormsApplication1.WebTest.New
                     default:
                         {
                             Notification.DebugMessage("Unknown tag: " + reader.Name);
-                            streamEndedUnexpectidely = true;
+                            unknownElementFound = true;
                             break;
                         }
                 }
                 
                 reader.MoveToContent();
-                if (streamEndedUnexpectidely)
+                if (unknownElementFound)
                 {
                     break; // Out of the while loop
                 }

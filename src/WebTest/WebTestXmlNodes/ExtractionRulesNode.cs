@@ -33,7 +33,7 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
             bool isEmptyElement = reader.IsEmptyElement;
             reader.Read();
             reader.MoveToContent();
-            bool flag = false;
+            bool unknownElementFound = false;
             while (!isEmptyElement && !(reader.NodeType == XmlNodeType.EndElement))
             {
                 switch (reader.Name)
@@ -41,18 +41,18 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
                     // Each ExtractionRule is read by its own serializer, which consumes the whole
                     // element, end tag included.
                     case "ExtractionRule":
-                        var node1 = (ExtractionRuleNode)_extractionRuleNodeSerializer.Deserialize(reader);
-                        Nodes.Add(node1);
+                        var extractionRuleNode = (ExtractionRuleNode)_extractionRuleNodeSerializer.Deserialize(reader);
+                        Nodes.Add(extractionRuleNode);
                         break;
                     // Any other child stops the loop; the remaining siblings are left unread.
                     default:
                         Notification.DebugMessage("Unknown tag: " + reader.Name);
-                        flag = true;
+                        unknownElementFound = true;
                         break;
                 }
                 reader.MoveToContent();
                 
-                if (flag)
+                if (unknownElementFound)
                 {
                     break;
                 }

@@ -34,7 +34,7 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
             bool isEmptyElement = reader.IsEmptyElement;
             reader.Read();
             reader.MoveToContent();
-            bool flag = false;
+            bool unknownElementFound = false;
             
             // The loop stops at the parent's end tag; each child serializer consumes its whole
             // element, so the reader lands on the next sibling.
@@ -43,23 +43,23 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
                 switch (reader.Name)
                 {
                     case "FileUploadParameter":
-                        var node = (FileUploadParameterNode)_fileUploadParameterNodeSerializer.Deserialize(reader);
-                        Nodes.Add(node);
+                        var fileUploadParameterNode = (FileUploadParameterNode)_fileUploadParameterNodeSerializer.Deserialize(reader);
+                        Nodes.Add(fileUploadParameterNode);
                         break;
                     case "FormPostParameter":
-                        var node1 = (FormPostParameterNode)_formPostParameterNodeSerializer.Deserialize(reader);
-                        Nodes.Add(node1);
+                        var formPostParameterNode = (FormPostParameterNode)_formPostParameterNodeSerializer.Deserialize(reader);
+                        Nodes.Add(formPostParameterNode);
                         break;
                     // An unknown tag is not skipped, so loading stops here and the remaining
                     // children of this element are not shown.
                     default:
                         Notification.DebugMessage("Unknown tag: " + reader.Name);
-                        flag = true;
+                        unknownElementFound = true;
                         break;
                 }
                 reader.MoveToContent();
                 
-                if (flag)
+                if (unknownElementFound)
                 {
                     break;
                 }

@@ -33,25 +33,25 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
             bool isEmptyElement = reader.IsEmptyElement;
             reader.Read();
             reader.MoveToContent();
-            bool flag = false;
+            bool unknownElementFound = false;
             while (!isEmptyElement && !(reader.NodeType == XmlNodeType.EndElement))
             {
                 switch (reader.Name)
                 {
                     case "RequestPlugin":
-                        var node1 = (RequestPluginNode)_requestPluginNodeSerializer.Deserialize(reader);
-                        Nodes.Add(node1);
+                        var requestPluginNode = (RequestPluginNode)_requestPluginNodeSerializer.Deserialize(reader);
+                        Nodes.Add(requestPluginNode);
                         break;
                     default:
                         Notification.DebugMessage("Unknown tag: " + reader.Name);
-                        flag = true;
+                        unknownElementFound = true;
                         break;
                 }
                 // Skips whitespace and comments, so the loop test sees the next element or the end
                 // tag.
                 reader.MoveToContent();
                 
-                if (flag)
+                if (unknownElementFound)
                 {
                     break;
                 }

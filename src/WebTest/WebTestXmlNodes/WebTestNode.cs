@@ -37,7 +37,7 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
             bool isEmptyElement = reader.IsEmptyElement;
             reader.Read();
             reader.MoveToContent();
-            bool flag = false;
+            bool unknownElementFound = false;
 
             while (!isEmptyElement && reader.NodeType != XmlNodeType.EndElement)
             {
@@ -46,41 +46,41 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
                     // The Items wrapper is flattened: its children go directly under the root, so
                     // requests appear as top-level nodes.
                     case "Items":
-                        var nodes = (ItemsNode)_itemsNodeSerializer.Deserialize(reader);
-                        foreach (var node in nodes.Nodes)
+                        var itemsNode = (ItemsNode)_itemsNodeSerializer.Deserialize(reader);
+                        foreach (var node in itemsNode.Nodes)
                         {
                             Nodes.Add((GenericWebTestNode)node);
                         }
                         // The wrapper is kept here, but its children now belong to this node's
                         // collection as well.
-                        _items = nodes;
+                        _items = itemsNode;
                         break;
                     case "ValidationRules":
-                        var node1 = (ValidationRulesNode)_validationRulesNodeSerializer.Deserialize(reader);
-                        Nodes.Add(node1);
+                        var validationRulesNode = (ValidationRulesNode)_validationRulesNodeSerializer.Deserialize(reader);
+                        Nodes.Add(validationRulesNode);
                         break;
                     case "ContextParameters":
-                        var node2 = (ContextParametersNode)_contextParametersNodeSerializer.Deserialize(reader);
-                        Nodes.Add(node2);
+                        var contextParametersNode = (ContextParametersNode)_contextParametersNodeSerializer.Deserialize(reader);
+                        Nodes.Add(contextParametersNode);
                         break;
                     case "WebTestPlugins":
-                        var node3 = (WebTestPluginsNode)_webTestPluginsNodeSerializer.Deserialize(reader);
-                        Nodes.Add(node3);
+                        var webTestPluginsNode = (WebTestPluginsNode)_webTestPluginsNodeSerializer.Deserialize(reader);
+                        Nodes.Add(webTestPluginsNode);
                         break;
                     case "DataSources":
-                        var node4 = (DataSourcesNode)_dataSourcesNodeSerializer.Deserialize(reader);
-                        Nodes.Add(node4);
+                        var dataSourcesNode = (DataSourcesNode)_dataSourcesNodeSerializer.Deserialize(reader);
+                        Nodes.Add(dataSourcesNode);
                         break;
                     // Stops at the first unrecognised child; any sections after it stay unread,
                     // and the end tag is expected next.
                     default:
                         Notification.DebugMessage("Unknown tag: " + reader.Name);
-                        flag = true;
+                        unknownElementFound = true;
                         break;
                 }
                 reader.MoveToContent();
             
-                if (flag)
+                if (unknownElementFound)
                 {
                     break;
                 }

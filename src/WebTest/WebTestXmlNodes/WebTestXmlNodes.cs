@@ -220,7 +220,7 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
             reader.Read(); // (2)   
 
             reader.MoveToContent();
-            bool streamEndedUnexpectidely = false;
+            bool unknownElementFound = false;
             // The loop ends at the parent's end tag or at the first unrecognized child.
             while (!isEmpty && reader.NodeType != XmlNodeType.EndElement)
             {
@@ -245,13 +245,13 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
                     default:
                         {
                             Notification.DebugMessage("Unknown tag: " + reader.Name);
-                            streamEndedUnexpectidely = true;
+                            unknownElementFound = true;
                             break;
                         }
                 }
 
                 reader.MoveToContent();
-                if (streamEndedUnexpectidely)
+                if (unknownElementFound)
                 {
                     break; // Out of the while loop
                 }
@@ -300,7 +300,7 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
             reader.Read(); // (2)   
 
             reader.MoveToContent();
-            bool streamEndedUnexpectidely = false;
+            bool unknownElementFound = false;
             while (!isEmpty && reader.NodeType != XmlNodeType.EndElement)
             {
                 // Each recognized child is deserialized in full, which leaves the reader after
@@ -337,13 +337,13 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
                             // An unknown tag ends parsing of the whole collection, so any siblings
                             // after it are not loaded.
                             Notification.DebugMessage("Unknown tag: " + reader.Name);
-                            streamEndedUnexpectidely = true;
+                            unknownElementFound = true;
                             break;
                         }
                 }
 
                 reader.MoveToContent();
-                if (streamEndedUnexpectidely)
+                if (unknownElementFound)
                 {
                     break;
                 }
