@@ -18,7 +18,7 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
         /// This is the chunk size for each base64 read, not a cap on the body length; longer bodies
         /// are read in several passes.
         /// </summary>
-        private const int MaxStringBodyLength = 255;
+        private const int Base64ReadChunkLength = 255;
 
         /// <summary>
         /// Sets the StringHttpBody
@@ -53,14 +53,14 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
             bool isEmpty = reader.IsEmptyElement; // (1)
             reader.Read(); // (2)
 
-            byte[] buffer = new Byte[MaxStringBodyLength];
+            byte[] buffer = new Byte[Base64ReadChunkLength];
             int count;
             var stringBodyStream = new MemoryStream();
-            var stringBuider = new BinaryWriter(stringBodyStream);
+            var stringBodyWriter = new BinaryWriter(stringBodyStream);
             // ReadContentAsBase64 returns 0 once the text content is used up, which ends the loop.
             while ((count = reader.ReadContentAsBase64(buffer, 0, buffer.Length)) > 0)
             {
-                stringBuider.Write(buffer, 0, count);
+                stringBodyWriter.Write(buffer, 0, count);
             }
 
             // The decoded bytes are treated as UTF-16 text; an odd byte count leaves the last byte
