@@ -80,8 +80,8 @@ namespace WindowsFormsApplication1
         public virtual void SetNodeProperties()
         {
             // Image index 4 is the icon used for node types without their own picture.
-            SelectedImageIndex = 4; //unknown
-            ImageIndex = 4;
+            SelectedImageIndex = (int)WebTestImageList.Folder; //unknown
+            ImageIndex = (int)WebTestImageList.Folder;
             Text = "Unknown node type";
         }
 

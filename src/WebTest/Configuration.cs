@@ -13,7 +13,7 @@ namespace WindowsFormsApplication1.WebTest
         {
             CommentNodeConf = new NodeConfiguration()
                                   {
-                                      NodeIconIndex = 9,
+                                      NodeIconIndex = (int)WebTestImageList.Comment,
                                       NodeNamaPattern = "Comment Text is: $0",
                                       NodeNameParameters = new[] {"CommentText"}
                                   };

@@ -85,8 +85,8 @@ namespace WindowsFormsApplication1.WebTest
 
                 case "Request":
 
-                    this.SelectedImageIndex = 1;
-                    this.ImageIndex = 1;
+                    this.SelectedImageIndex = (int)WebTestImageList.LowLevelRequest;
+                    this.ImageIndex = (int)WebTestImageList.LowLevelRequest;
                     this.Text = NodeProperties["Url"]; 
 
                     break;
@@ -127,8 +127,8 @@ namespace WindowsFormsApplication1.WebTest
 
                 case "ExtractionRules":
 
-                    this.SelectedImageIndex = 4;
-                    this.ImageIndex = 4;
+                    this.SelectedImageIndex = (int)WebTestImageList.Folder;
+                    this.ImageIndex = (int)WebTestImageList.Folder;
                     this.Text = "Extraction Rules";
 
                     break;
@@ -143,48 +143,48 @@ namespace WindowsFormsApplication1.WebTest
 
                 case "CorrelationExtractionRules":
 
-                    this.SelectedImageIndex = 4;
-                    this.ImageIndex = 4;
+                    this.SelectedImageIndex = (int)WebTestImageList.Folder;
+                    this.ImageIndex = (int)WebTestImageList.Folder;
                     this.Text = "CorrelationExtractionRules";
 
                     break;
 
                 case "QueryStringParameters":
 
-                    this.SelectedImageIndex = 4;
-                    this.ImageIndex = 4;
+                    this.SelectedImageIndex = (int)WebTestImageList.Folder;
+                    this.ImageIndex = (int)WebTestImageList.Folder;
                     this.Text = "Query String Parameters";
 
                     break;
 
                 case "RequestPlugins":
 
-                    this.SelectedImageIndex = 4;
-                    this.ImageIndex = 4;
+                    this.SelectedImageIndex = (int)WebTestImageList.Folder;
+                    this.ImageIndex = (int)WebTestImageList.Folder;
                     this.Text = "Request Plugins";
 
                     break;
 
                 case "FormPostHttpBody":
 
-                    this.SelectedImageIndex = 4;
-                    this.ImageIndex = 4;
+                    this.SelectedImageIndex = (int)WebTestImageList.Folder;
+                    this.ImageIndex = (int)WebTestImageList.Folder;
                     this.Text = "Form Post Http Body";
 
                     break;
 
                 case "ValidationRules":
 
-                    this.SelectedImageIndex = 4;
-                    this.ImageIndex = 4;
+                    this.SelectedImageIndex = (int)WebTestImageList.Folder;
+                    this.ImageIndex = (int)WebTestImageList.Folder;
                     this.Text = "Validation Rules";
 
                     break;
 
                 case "Items":
 
-                    this.SelectedImageIndex = 4;
-                    this.ImageIndex = 4;
+                    this.SelectedImageIndex = (int)WebTestImageList.Folder;
+                    this.ImageIndex = (int)WebTestImageList.Folder;
                     this.Text = "Requests";
 
                     break;
@@ -209,8 +209,8 @@ namespace WindowsFormsApplication1.WebTest
 
                     // Unknown elements, including text nodes ("#text"), get the group icon and
                     // their raw XML name as the label.
-                    this.SelectedImageIndex = 4;
-                    this.ImageIndex = 4;
+                    this.SelectedImageIndex = (int)WebTestImageList.Folder;
+                    this.ImageIndex = (int)WebTestImageList.Folder;
                     this.Text = xmlNode.Name;
 
                     break;

@@ -10,8 +10,8 @@ namespace WindowsFormsApplication1.WebTest.New
     {
         public override void SetNodeProperties()
         {
-            SelectedImageIndex = 4;
-            ImageIndex = 4;
+            SelectedImageIndex = (int)WebTestImageList.Folder;
+            ImageIndex = (int)WebTestImageList.Folder;
             Text = "Tables";
         }
         //Used when serializing

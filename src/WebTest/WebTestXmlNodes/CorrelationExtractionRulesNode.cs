@@ -10,8 +10,8 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
     {
         public override void SetNodeProperties()
         {
-            SelectedImageIndex = 4; //unknown
-            ImageIndex = 4;
+            SelectedImageIndex = (int)WebTestImageList.Folder; //unknown
+            ImageIndex = (int)WebTestImageList.Folder;
             Text = "CorrelationExtractionRules";
         }
 

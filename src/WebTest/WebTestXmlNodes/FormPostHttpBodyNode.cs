@@ -13,8 +13,8 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
     {
         public override void SetNodeProperties()
         {
-            SelectedImageIndex = 4;
-            ImageIndex = 4;
+            SelectedImageIndex = (int)WebTestImageList.Folder;
+            ImageIndex = (int)WebTestImageList.Folder;
             Text = "Form Post Http Body";
         }
 

@@ -12,8 +12,8 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes
     {
         public override void SetNodeProperties()
         {
-            SelectedImageIndex = 4;
-            ImageIndex = 4;
+            SelectedImageIndex = (int)WebTestImageList.Folder;
+            ImageIndex = (int)WebTestImageList.Folder;
             Text = "Request Plugins";
         }
 

@@ -11,8 +11,8 @@ namespace WindowsFormsApplication1.WebTest.WebTestXmlNodes.New
     {
         public override void SetNodeProperties()
         {
-            SelectedImageIndex = 4; //unknown
-            ImageIndex = 4;
+            SelectedImageIndex = (int)WebTestImageList.Folder; //unknown
+            ImageIndex = (int)WebTestImageList.Folder;
             Text = "Headers";
         }
 
