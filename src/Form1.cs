@@ -48,8 +48,7 @@ namespace WindowsFormsApplication1
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var about = new About();
-            about.Show();
+            new About().Show();
         }
 
         private void OnBeginOperation(NodeOperationEventArgs e)

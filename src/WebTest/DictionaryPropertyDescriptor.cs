@@ -10,7 +10,7 @@ namespace WindowsFormsApplication1.WebTest
     internal class DictionaryPropertyDescriptor : PropertyDescriptor
     {
         private readonly string _key;
-        private readonly NodeDescriptionPropertiesCollection _collection = new NodeDescriptionPropertiesCollection();
+        private readonly NodeDescriptionPropertiesCollection _collection;
 
         /// <summary>
         /// The "#" prefix keeps the internal name apart from real property names; the grid shows

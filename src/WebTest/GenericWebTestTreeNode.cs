@@ -34,8 +34,7 @@ namespace WindowsFormsApplication1.WebTest
             // that is not valid base64, and this stops loading the whole tree.
             if (xmlNode.NodeType == XmlNodeType.Text)
             {
-                 byte[] base64Data = new byte[xmlNode.InnerText.Length];
-                 base64Data = Convert.FromBase64String(xmlNode.InnerText);
+                 byte[] base64Data = Convert.FromBase64String(xmlNode.InnerText);
                  string decodedData = Encoding.Unicode.GetString(base64Data);
                  NodeProperties.Add("Content", decodedData);
             }
@@ -63,7 +62,7 @@ namespace WindowsFormsApplication1.WebTest
             {
                 GenericWebTestTreeNode treeNode = new GenericWebTestTreeNode(childXmlNode);
 
-                this.Nodes.Add((TreeNode)treeNode);
+                this.Nodes.Add(treeNode);
             }
         }
 
@@ -294,16 +293,12 @@ namespace WindowsFormsApplication1.WebTest
         {
             PropertyDescriptorCollection pdc = new PropertyDescriptorCollection(null);
 
-            int i = 0;
-
             foreach (string attributeName in NodeProperties.Keys)
             {
                 var property = new WebTestXmlNodes.NodeDescriptionProperties(null) { Name = attributeName, Value = NodeProperties[attributeName] };
                 DictionaryPropertyDescriptor dictionaryPropertyDescriptor = new DictionaryPropertyDescriptor(new NodeDescriptionPropertiesCollection { { attributeName, property } }, attributeName);
 
                 pdc.Add(dictionaryPropertyDescriptor);
-
-                i++;
             }
 
             return pdc;
